@@ -109,9 +109,10 @@ namespace UnityEngine {
 			waited = 0;
 			if (routine.MoveNext()) wait = routine.Current; else done = true;
 		}
-		// Goes on in a later frame, once what it yielded is over.
+		// Goes on once a frame at most, from the next one, once what it yielded is over.
 		internal void Resume () {
 			if (done || frame == Host.frameCount) return;
+			frame = Host.frameCount;
 			if (wait is WaitForSeconds seconds && (waited += Time.deltaTime) < seconds.seconds) return;
 			if (wait is Coroutine other) {
 				other.Resume();
