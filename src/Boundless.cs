@@ -15,13 +15,13 @@ public class Boundless : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		NC = gameObject;
-		P1 = (GameObject)GameObject.Find("P1");
-		P2 = (GameObject)GameObject.Find("P2");
-		P3 = (GameObject)GameObject.Find("P3");
-		P4 = (GameObject)GameObject.Find("P4");
-		P5 = (GameObject)GameObject.Find("P5");
-		P6 = (GameObject)GameObject.Find("P6");
-		P7 = (GameObject)GameObject.Find("P7");
+		P1 = GameObject.Find("P1");
+		P2 = GameObject.Find("P2");
+		P3 = GameObject.Find("P3");
+		P4 = GameObject.Find("P4");
+		P5 = GameObject.Find("P5");
+		P6 = GameObject.Find("P6");
+		P7 = GameObject.Find("P7");
 	}
 	
 	

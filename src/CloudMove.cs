@@ -8,8 +8,8 @@ public class CloudMove : MonoBehaviour {
 		Start ();
 	}
 	IEnumerator Start() {
-		P1 = (GameObject)GameObject.Find("P1");
-		P6 = (GameObject)GameObject.Find("P6");
+		P1 = GameObject.Find("P1");
+		P6 = GameObject.Find("P6");
 		Vector3 pointA = P1.transform.position;
 		Vector3 pointB = P6.transform.position;
 		while (true) {

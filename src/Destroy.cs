@@ -7,7 +7,7 @@ public class Destroy : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		player = (GameObject)GameObject.Find ("Player");
+		player = GameObject.Find ("Player");
 	}
 	
 	// Update is called once per frame
