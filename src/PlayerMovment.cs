@@ -16,7 +16,6 @@ public class PlayerMovment : MonoBehaviour
 	void Start () 
 	{
 		spawn = transform.position;
-		int count = Score.count;
 		if (gameObject.tag == "Player") 
 		{ 
 			normalizeDirection = (target.position - transform.position).normalized; 

@@ -16,7 +16,6 @@ public class PlayerMovmentB : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		int count = Score.count;
 		if (gameObject.tag == "Player") 
 		{
 			normalizeDirection = (target.position - transform.position).normalized; 
