@@ -1,7 +1,7 @@
 using UnityEngine;
 public class Destroy : MonoBehaviour {
 
-	private float timerfive;
+	private float timer;
 	public GameObject player;
 
 	// Use this for initialization
@@ -15,10 +15,10 @@ public class Destroy : MonoBehaviour {
 		
 		if(player.tag == "Player")
 		{
-			timerfive += Time.deltaTime;
+			timer += Time.deltaTime;
 			// The timer runs only while the player is tagged Player, so pausing freezes this
 			// four-second lifetime.
-			if(timerfive > 4.0f)
+			if(timer > 4.0f)
 			{
 			    Destroy(gameObject);
 			}
